@@ -48,6 +48,20 @@ namespace IxroRia
       t1.Start();
     }
 
+    // Runs on the separate thread: walks the files there, then sends each one to the thread
+    // that owns the controls.
+    private void AsyncDisplay()
+    {
+      ++clickCount;
+      string visual = "Been clicked " + clickCount + " times";
+      Console.Write("\n  {0}", visual);
+      Console.Write("\n\n  File Paths:\n");
+
+      GetFiles(Path.GetFullPath("../../../.."));
+      foreach (string file in files)
+        dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action<string>(sender_.Add), file);
+    }
+
     /// <summary>
     /// Static, so the count is shared by every instance.
     /// </summary>

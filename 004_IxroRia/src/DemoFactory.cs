@@ -1,4 +1,3 @@
-using AbstractDemoLib;
 using System.Runtime.Remoting;
 
 namespace IxroRia
