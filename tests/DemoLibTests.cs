@@ -4,6 +4,7 @@ extern alias async;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
@@ -70,10 +71,14 @@ namespace IxroRia.Tests
       var host = new Host();
       string[] expected = WithTree(() =>
       {
-        new async::IxroRia.DemoFactory().Create(host).Display();
-        Assert.True(SpinWait.SpinUntil(() => host.Has(2), 10000));
+        IDemoLib demo = new async::IxroRia.DemoFactory().Create(host);
+        // Two quick clicks: each lists the files once.
+        demo.Display();
+        demo.Display();
+        SpinWait.SpinUntil(() => host.Has(5), 500);
       });
-      Assert.Equal(expected, host.Items);
+      Assert.Equal(4, host.Items.Count);
+      Assert.Equal(expected, host.Items.Distinct());
     }
 
     [Fact]
@@ -83,16 +88,19 @@ namespace IxroRia.Tests
       string[] expected = WithTree(() =>
       {
         Dispatcher dispatcher = Dispatcher.CurrentDispatcher;
-        new thread::IxroRia.DemoFactory().Create(host).Display();
+        IDemoLib demo = new thread::IxroRia.DemoFactory().Create(host);
+        demo.Display();
+        demo.Display();
         var frame = new DispatcherFrame();
         Task.Run(() =>
         {
-          SpinWait.SpinUntil(() => host.Has(2), 10000);
+          SpinWait.SpinUntil(() => host.Has(5), 500);
           dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => frame.Continue = false));
         });
         Dispatcher.PushFrame(frame);
       });
-      Assert.Equal(expected, host.Items);
+      Assert.Equal(4, host.Items.Count);
+      Assert.Equal(expected, host.Items.Distinct());
       Assert.All(host.Threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
     }
   }

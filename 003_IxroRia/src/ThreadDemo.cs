@@ -30,14 +30,21 @@ namespace IxroRia
 
     List<string> files = new List<string>();
     /// <summary>
-    /// Recurses depth-first and appends to the shared list without clearing it, so repeated calls
-    /// add duplicates; an unreadable directory throws out of the whole walk.
+    /// Recurses depth-first and appends to the shared list; a folder that can't be read is skipped.
     /// </summary>
     private void GetFiles(string path)
     {
       Console.Write("\n  {0}", path);
-      files.AddRange(Directory.GetFiles(path));
-      string[] directories = Directory.GetDirectories(path);
+      string[] directories;
+      try
+      {
+        files.AddRange(Directory.GetFiles(path));
+        directories = Directory.GetDirectories(path);
+      }
+      catch (UnauthorizedAccessException)
+      {
+        return;
+      }
       directories.ToList().ForEach(d => GetFiles(d));
     }
     public void Display()
@@ -52,13 +59,19 @@ namespace IxroRia
     // that owns the controls.
     private void AsyncDisplay()
     {
-      ++clickCount;
-      string visual = "Been clicked " + clickCount + " times";
+      string visual = "Been clicked " + Interlocked.Increment(ref clickCount) + " times";
       Console.Write("\n  {0}", visual);
       Console.Write("\n\n  File Paths:\n");
 
-      GetFiles(Path.GetFullPath("../../../.."));
-      foreach (string file in files)
+      string[] found;
+      // One walk at a time, each from an empty list; the display gets its own copy.
+      lock (files)
+      {
+        files.Clear();
+        GetFiles(Path.GetFullPath("../../../.."));
+        found = files.ToArray();
+      }
+      foreach (string file in found)
         dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action<string>(sender_.Add), file);
     }
 

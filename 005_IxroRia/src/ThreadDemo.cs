@@ -34,14 +34,22 @@ namespace IxroRia
       Utility.Title("Demonstrate AsyncDemoLib",'=');
     }
     /// <summary>
-    /// Depth-first; each folder's own files are added before its subfolders are visited.
+    /// Depth-first; each folder's own files are added before its subfolders are visited. A folder
+    /// that can't be read is skipped.
     /// </summary>
     void GetFiles(string path)
     {
       Console.Write("\n  {0}", path);
-      files.AddRange(Directory.GetFiles(path));
-
-      string[] dirs = Directory.GetDirectories(path);
+      string[] dirs;
+      try
+      {
+        files.AddRange(Directory.GetFiles(path));
+        dirs = Directory.GetDirectories(path);
+      }
+      catch (UnauthorizedAccessException)
+      {
+        return;
+      }
       foreach(string dir in dirs)
         GetFiles(dir);
     }
@@ -64,8 +72,17 @@ namespace IxroRia
       string path = Path.GetFullPath("../../../..");
       // The continuation after await resumes on the caller's context, so when Display is called
       // from the UI thread, sender_.Add runs there.
-      await Task.Run(() => GetFiles(path));
-      foreach (string file in files)
+      string[] found = await Task.Run(() =>
+      {
+        // One walk at a time, each from an empty list; the display gets its own copy.
+        lock (files)
+        {
+          files.Clear();
+          GetFiles(path);
+          return files.ToArray();
+        }
+      });
+      foreach (string file in found)
         sender_.Add(file);
     }
   }
