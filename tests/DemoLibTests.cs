@@ -75,6 +75,7 @@ namespace IxroRia.Tests
         // Two quick clicks: each lists the files once.
         demo.Display();
         demo.Display();
+        Assert.True(SpinWait.SpinUntil(() => host.Has(4), 10000));
         SpinWait.SpinUntil(() => host.Has(5), 500);
       });
       Assert.Equal(4, host.Items.Count);
@@ -94,6 +95,7 @@ namespace IxroRia.Tests
         var frame = new DispatcherFrame();
         Task.Run(() =>
         {
+          SpinWait.SpinUntil(() => host.Has(4), 10000);
           SpinWait.SpinUntil(() => host.Has(5), 500);
           dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => frame.Continue = false));
         });
