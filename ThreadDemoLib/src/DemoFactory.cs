@@ -1,9 +1,3 @@
-using System.Security.Permissions;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
-using System.Runtime.Remoting;
-using System.Windows.Threading;
-
 namespace IxroRia
 {
   public class DemoFactory : AbstractDemoFactory
